@@ -126,7 +126,7 @@ namespace FileCreanUp
             SetSearching(false);
             if (sErrMessage != null)
             {
-                MessageBox.Show(this, sErrMessage, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ShowError(sErrMessage);
                 return;
             }
 
@@ -165,6 +165,14 @@ namespace FileCreanUp
         }
 
         //-----------------------------
+        //  エラーメッセージを表示
+        //-----------------------------
+        private void ShowError(string sMessage)
+        {
+            MessageBox.Show(this, sMessage, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        //-----------------------------
         //  ファイルの行を追加
         //-----------------------------
         private void AddFileItem(DataFile cDFile, string sGrpNo, object oTag)
@@ -200,7 +208,7 @@ namespace FileCreanUp
             }
             catch (Exception ex)
             {
-                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ShowError(ex.Message);
                 return;
             }
 
@@ -241,7 +249,7 @@ namespace FileCreanUp
             }
             catch (Exception ex)
             {
-                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ShowError(ex.Message);
             }
         }
     }
