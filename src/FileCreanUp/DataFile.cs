@@ -73,7 +73,15 @@ namespace FileCreanUp
             // The file is opened for reading by every DataFile constructor, so an unreadable file
             // makes the constructor throw.
             fin = System.IO.File.OpenRead(sFilePath);
-            byte[] bytes = Md5.ComputeHash(fin);
+            byte[] bytes;
+            try
+            {
+                bytes = Md5.ComputeHash(fin);
+            }
+            finally
+            {
+                fin.Close();
+            }
 
             // Each of the 16 hash bytes becomes two uppercase hex digits, giving a 32-character
             // string. For example, byte 0x0A gives "0A".
@@ -82,8 +90,6 @@ namespace FileCreanUp
             {
                 sHash += string.Format("{0:X2}", b);
             }
-
-            fin.Close();
 
             return sHash;
         }
