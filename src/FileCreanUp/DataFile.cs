@@ -270,9 +270,9 @@ namespace FileCreanUp
     /// <summary>
     /// Thrown by DataMgr when a stop was requested, to unwind whichever search is running.
     /// </summary>
-    class SerachStopException : Exception
+    class SearchStopException : Exception
     {
-        public SerachStopException(string sMessage) : base(sMessage)
+        public SearchStopException(string sMessage) : base(sMessage)
         {
         }
     }

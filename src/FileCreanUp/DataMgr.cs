@@ -7,7 +7,7 @@ namespace FileCreanUp
 {
     /// <summary>
     /// Scans a folder tree once in Init, then runs the searches on the stored lists. A stop request
-    /// makes the next checkpoint clear both lists and throw SerachStopException.
+    /// makes the next checkpoint clear both lists and throw SearchStopException.
     /// </summary>
     class DataMgr
     {
@@ -51,7 +51,7 @@ namespace FileCreanUp
             int nIdFile = 0;
             foreach ( String sPath in Path )
             {
-                SerachStopCheck("初期処理の検索を中断しました。");
+                SearchStopCheck("初期処理の検索を中断しました。");
 
                 //! ファイル情報取得
                 String[] ListAddFile
@@ -71,7 +71,7 @@ namespace FileCreanUp
                 //! ディレクトリ配下のサブファイル毎の繰返し処理
                 foreach ( String sAddFile in ListAddFile )
                 {
-                    SerachStopCheck("初期処理での検索を中止しました。");
+                    SearchStopCheck("初期処理での検索を中止しました。");
 
                     ++nIdFile;
 
@@ -118,7 +118,7 @@ namespace FileCreanUp
                 //! 比較対象データ
                 for (int j = i + 1; j < ListFile.Count; ++j)
                 {
-                    SerachStopCheck("ファイル名一致検索処理での検索を中止しました。");
+                    SearchStopCheck("ファイル名一致検索処理での検索を中止しました。");
 
                     //! ファイルデータ取得
                     DataFile cDFTgt = (DataFile)ListFile[j];
@@ -178,7 +178,7 @@ namespace FileCreanUp
                 {
                     // This check runs before every pair, so a stop takes effect between two
                     // comparisons.
-                    SerachStopCheck("ファイル内容一致検索処理での検索を中止しました。");
+                    SearchStopCheck("ファイル内容一致検索処理での検索を中止しました。");
 
                     //! ファイルデータ取得
                     DataFile cDFTgt = (DataFile)ListFile[j];
@@ -224,7 +224,7 @@ namespace FileCreanUp
 
             for (int i = 0; i < ListFile.Count; ++i)
             {
-                SerachStopCheck("空ファイル検索処理での検索を中止しました。");
+                SearchStopCheck("空ファイル検索処理での検索を中止しました。");
 
                 //!< ファイルデータ取得
                 DataFile DFile = (DataFile)ListFile[i];
@@ -249,7 +249,7 @@ namespace FileCreanUp
 
             for (int i = 0; i < ListDir.Count; ++i)
             {
-                SerachStopCheck("空ディレクトリ検索処理での検索を中止しました。");
+                SearchStopCheck("空ディレクトリ検索処理での検索を中止しました。");
 
                 //!< ディレクトリデータ取得
                 DataDir DDir = (DataDir)ListDir[i];
@@ -270,7 +270,7 @@ namespace FileCreanUp
         /// 検索中断チェック
         /// </summary>
         /// <param name="sMessage">検索中断メッセージ</param>
-        private void SerachStopCheck(string sMessage)
+        private void SearchStopCheck(string sMessage)
         {
             //検索中断、リスト情報を除去して、中断発生を通知
             if (bStopFlg)
@@ -279,7 +279,7 @@ namespace FileCreanUp
                 // further search.
                 ListDir.Clear();
                 ListFile.Clear();
-                throw new SerachStopException(sMessage);
+                throw new SearchStopException(sMessage);
             }
  
         }
@@ -287,7 +287,7 @@ namespace FileCreanUp
         /// <summary>
         /// 検索中断要求
         /// </summary>
-        public void SetSerachStop()
+        public void SetSearchStop()
         {
             // Only sets the flag. The running search stops at its next checkpoint.
             bStopFlg = true;

@@ -67,7 +67,7 @@ namespace FileCreanUp
         //-----------------------------
         private void btnStop_Click(object sender, EventArgs e)
         {
-            cDMgr.SetSerachStop();
+            cDMgr.SetSearchStop();
         }
 
         //-----------------------------
@@ -94,7 +94,7 @@ namespace FileCreanUp
                 }
                 catch (Exception e)
                 {
-                    //--- 中断(SerachStopException)もエラーも、メッセージを表示する
+                    //--- 中断(SearchStopException)もエラーも、メッセージを表示する
                     sErrMessage = e.Message;
                 }
                 Invoke(new ExecVoid(ShowResult));

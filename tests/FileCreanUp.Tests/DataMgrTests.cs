@@ -104,12 +104,12 @@ namespace FileCreanUp.Tests
         }
 
         [Fact]
-        public void SetSerachStop_StopsSearchAndInitRunsAgain()
+        public void SetSearchStop_StopsSearchAndInitRunsAgain()
         {
             DataMgr cDMgr = InitTree("a.txt=", "b.txt=x");
 
-            cDMgr.SetSerachStop();
-            Assert.Throws<SerachStopException>(() => cDMgr.SearchNameAgree());
+            cDMgr.SetSearchStop();
+            Assert.Throws<SearchStopException>(() => cDMgr.SearchNameAgree());
 
             cDMgr.Init(sRoot);
             Assert.Equal(1, cDMgr.SearchNullFile().Count);
